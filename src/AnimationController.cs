@@ -1,0 +1,42 @@
+using UnityEngine;
+// All The Possible States for the Character
+public enum AnimationType
+{
+  Ideal,
+  MoveForward,
+  SlowWalk,
+  WalkBackward,
+  Firing,
+  Firing2,
+  SideWalk
+}
+
+/// <summary>
+/// Sets the Animator bool named after each AnimationType, true only for the requested one. The
+/// Animator parameter names must match the enum names.
+/// </summary>
+public class AnimationController : MonoBehaviour {
+
+	private Animator anim;
+	public bool locked = false;
+	// Use this for initialization
+	void Start () {
+	  anim =GetComponent<Animator>();
+	}
+
+
+	public void UpdateAnimation(AnimationType index)
+	{
+		// While locked, the current bools stay as they are.
+		if (locked) return;
+		// The loop goes to 7, one past the last state SideWalk, so the last pass sets a bool named
+		// "7".
+		for (int i = 0; i <= 7; i++)
+	     {
+			AnimationType anim_index = (AnimationType)i;
+			anim.SetBool(anim_index.ToString(),index==anim_index);
+	     }
+	}
+
+
+}

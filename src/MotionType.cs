@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Serializable so fields of this type show in the Inspector.
+/// </summary>
+[System.Serializable]
+public enum MotionType
+{
+	WalkCycle,
+	Grounded
+}
