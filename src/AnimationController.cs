@@ -1,15 +1,4 @@
 using UnityEngine;
-// All The Possible States for the Character
-public enum AnimationType
-{
-  Ideal,
-  MoveForward,
-  SlowWalk,
-  WalkBackward,
-  Firing,
-  Firing2,
-  SideWalk
-}
 
 /// <summary>
 /// Sets the Animator bool named after each AnimationType, true only for the requested one. The
@@ -29,8 +18,8 @@ public class AnimationController : MonoBehaviour {
 	{
 		// While locked, the current bools stay as they are.
 		if (locked) return;
-		// The loop goes to 7, one past the last state SideWalk, so the last pass sets a bool named
-		// "7".
+		// The loop runs 0..7 over idle (1) to die (7); 0 names no state, so the first pass sets a
+		// bool named "0" to false.
 		for (int i = 0; i <= 7; i++)
 	     {
 			AnimationType anim_index = (AnimationType)i;

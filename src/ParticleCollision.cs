@@ -6,11 +6,11 @@ public class ParticleCollision : MonoBehaviour {
 	
 	/// <summary>
 	/// Sends 10 damage to whatever the particles hit; DontRequireReceiver means objects without
-	/// "AppyDamage" are skipped silently.
+	/// "ApplyDamage" are skipped silently.
 	/// </summary>
 	private void OnParticleCollision(GameObject other) {
 		
-		other.SendMessage("AppyDamage", 10, SendMessageOptions.DontRequireReceiver);
+		other.SendMessage("ApplyDamage", 10, SendMessageOptions.DontRequireReceiver);
 		
 		if(other.tag != "Player"){
 			RaycastHit hit;

@@ -1,0 +1,14 @@
+// A plain stand-in for the Unity engine.
+using System;
+
+namespace UnityEngine
+{
+	// Log and LogError print; nothing is drawn.
+	public static class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+	}
+}

@@ -1,0 +1,6 @@
+// A plain stand-in for the Unity engine.
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+}

@@ -1,0 +1,7 @@
+// A plain stand-in for the Unity engine.
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+	}
+}
