@@ -1,7 +1,8 @@
 // A plain stand-in for the Unity engine.
 namespace UnityEngine
 {
-	// No navigation mesh: walks straight toward the destination at speed until within stoppingDistance.
+	// No navigation mesh: walks straight on flat ground (its height kept, as the mesh would keep it)
+	// toward the destination at speed until within stoppingDistance.
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
@@ -18,6 +19,7 @@ namespace UnityEngine
 		internal void Step(float dt)
 		{
 			Vector3 to = target - transform.position;
+			to.y = 0f;
 			float left = to.magnitude - stoppingDistance;
 			if (!moving || left <= 0f || dt <= 0f) { velocity = Vector3.zero; return; }
 			Vector3 move = to.normalized * System.Math.Min(speed * dt, left);
