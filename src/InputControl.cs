@@ -252,7 +252,7 @@ public class InputControl : MonoBehaviour {
 				}
 				
 				
-			} else {
+			} else if(touch.fingerId == fireFingerId){
 				fireHold=false;
 			}
 
