@@ -15,7 +15,7 @@ public class LevelSceneTests
 
 	static int Scene() { return SceneManager.GetActiveScene().buildIndex; }
 
-	// Job 19: health bar bands, typed texts, Escape pause with one ad, resume, restart, doors, next level by name.
+	// Job 19: health bar bands, typed texts, Escape pause with one ad, resume, restart, doors, next level by name, continue, home.
 	[Fact]
 	public void LevelHud()
 	{
@@ -35,8 +35,10 @@ public class LevelSceneTests
 			o[4].SetActive(false);
 			Host.Add<InputControl>(pl, c => c.touchRect = new Rect[0]);
 			FPSPlayer f = Host.Add<FPSPlayer>(pl);
+			pl.AddComponent<SmoothMouseLook>();
 			ta = Host.Add<TextAnimation>(u, t => {
 				t.objfps = f; t.pauseDialog = o[0]; t.objectivecompl = o[1]; t.moremissiontext = o[2];
+				t.camerafp = pl; t.objpanel = o[1]; t.panelgui = o[2];
 				t.doorb = t.doorcube = t.doordef = o[3]; t.doorrepl = o[4];
 				t.TextArea = tx[0]; t.stringsarray = new[] { "Go" };
 				t.healthimages1 = u.AddComponent<Image>(); t.healthimage2 = u.AddComponent<Image>(); t.healthimage3 = u.AddComponent<Image>();
@@ -85,6 +87,14 @@ public class LevelSceneTests
 		ta.nextlevel();
 		Assert.True(mainmenu.levelcompmenu);
 		Assert.Equal(1, Scene());
+		SceneManager.LoadScene(2);
+		ta.camerafp.GetComponent<SmoothMouseLook>().enabled = ta.objfps.GetComponent<InputControl>().enabled = false;
+		ta.continuebutton();
+		Assert.True(ta.camerafp.GetComponent<SmoothMouseLook>().enabled && ta.objfps.GetComponent<InputControl>().enabled && !ta.objpanel.activeSelf && ta.panelgui.activeSelf);
+		Time.timeScale = 0f;
+		ta.home();
+		Assert.Equal(1, Scene());
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	// Job 22: HQ instructions sent upwards, controls locked, skip and sniper camera on, its animation at 17 s unless the show ended.

@@ -147,19 +147,24 @@ public class MenuTests
 		Press("joystick button 0");
 		Assert.True(set.activeSelf && !live.activeSelf);
 		GameObject[] pi = null;
+		GameObject hp = null;
 		EngineLoop.SetSceneBuilder(3, () => {
 			GameObject s = O("S"), p = O("Pause", null, false);
 			pi = new[] { B(p), B(p), B(p) };
+			hp = O("Health");
 			Host.Add<PlaySound>(s, x => x.clickSound = C<AudioSource>());
 			Host.Add<LevelControl>(s, l => l.pausePanel = p);
+			Host.Add<HealthScript>(s, h => h.healthPanel = hp);
 			ev = Host.Add<GUIEvents>(s, e => {
-				e.pause = p; e.pauseItems = pi;
-				e.gameOver = e.gameComplete = e.videoFailed = e.healthPanel = O("x", null, false);
+				e.pause = p; e.pauseItems = pi; e.healthPanel = hp;
+				e.gameOver = e.gameComplete = e.videoFailed = O("x", null, false);
 				e.gameOverItems = e.gameCompleteItems = new[] { B(s), B(s) };
 			});
 		});
 		SceneManager.LoadScene(3);
 		Host.Run(0.04f);
+		Press("joystick button 0");
+		Assert.False(hp.activeSelf);
 		ev.Pause();
 		Host.Run(0.02f);
 		Assert.True(On(pi, 0));
