@@ -7,7 +7,6 @@ public class LevelRestartManager : MonoBehaviour {
 	public static LevelRestartManager instance;
 
 	public Animation standupAnimation;
-	public string standupClip;
 
 	void Awake()
 	{
@@ -16,6 +15,6 @@ public class LevelRestartManager : MonoBehaviour {
 
 	public void SkipStandupAnim()
 	{
-		standupAnimation.Stop(standupClip);
+		standupAnimation.Stop();
 	}
 }

@@ -25,7 +25,7 @@ public class LevelFlowTests
 			Host.Add<StartScenceManager>(ui, s => { s.skipButton = skip; s.sniperCamera = skip.AddComponent<Camera>(); });
 			Animation an = ui.AddComponent<Animation>();
 			an.Play("up");
-			Host.Add<LevelRestartManager>(ui, r => { r.standupAnimation = an; r.standupClip = "up"; });
+			Host.Add<LevelRestartManager>(ui, r => r.standupAnimation = an);
 			Host.Add<InputControl>(pl, c => c.touchRect = new Rect[0]);
 			Host.Add<FPSPlayer>(pl);
 			Host.Add<GUIEvents>(ui, g => { g.SkipButton = skip; g.pauseItems = g.gameOverItems = g.gameCompleteItems = new GameObject[0]; });

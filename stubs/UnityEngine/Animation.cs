@@ -10,6 +10,7 @@ namespace UnityEngine
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public void Play(string animation) { playing = animation; }
+		public void Stop() { playing = null; }
 		public void Stop(string name) { if (playing == name) playing = null; }
 		public bool IsPlaying(string name) { return playing == name; }
 

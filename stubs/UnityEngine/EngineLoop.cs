@@ -59,7 +59,7 @@ namespace UnityEngine
 						if ((object)b != null && b.started && Runs(b)) Call(b, "OnAnimatorMove");
 					}
 			foreach (Pending p in invokes.ToArray()) {
-				if (!p.owner || !p.owner.gameObject.activeInHierarchy) invokes.Remove(p);
+				if (!p.owner) invokes.Remove(p);
 				else if (p.due <= Time.now + Eps) {
 					if (p.repeat > 0f) p.due += p.repeat;
 					else invokes.Remove(p);
