@@ -30,6 +30,8 @@ static class Program
 		events.MenuStartButton_Click();
 		Console.WriteLine("map shown: " + menu.MapView.activeSelf + ", unlocked levels: " + GUIlevelManager.instance.NumberOfUnlockedLevels);
 		events.MapPlay_click();
+		Frames(0.04f);
+		Console.WriteLine("loading: slider at " + menu.LevelLoader.value);
 		Frames(0.1f);
 		Console.WriteLine("level loaded: " + Application.loadedLevelName);
 

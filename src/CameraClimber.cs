@@ -14,6 +14,13 @@ public class CameraClimber : MonoBehaviour {
 	public Transform topPoint;
 	Transform player;
 
+	void Awake()
+	{
+		// The flags are static; a new level starts out of any climb zone.
+		canClimb = false;
+		climbNow = false;
+	}
+
 	void OnTriggerEnter(Collider col)
 	{
 		if (col.tag == "Player")

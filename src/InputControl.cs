@@ -186,6 +186,8 @@ public class InputControl : MonoBehaviour {
 
 	void Update () {
 		if(!PlayerControlsSwitch.isGamePadStatus){
+			lookX =0f;
+			lookY =0f;
 			if(!lockControls){
 			if(!Application.loadedLevelName.Equals("menu")){
 				UpdateTouch();
@@ -353,8 +355,8 @@ public class InputControl : MonoBehaviour {
 								
 								Vector2 offset = currentTouch - lastTouch;
 								
-								// Look values are the raw pixel change since the last Moved event
-								// of the owning finger.
+								// Look values are the raw pixel change of the owning finger's Moved
+								// event this frame; Update clears them each frame.
 								lookX = offset.x;
 								lookY = offset.y;
 								

@@ -15,6 +15,11 @@ public class PlaySound : MonoBehaviour {
 		Click = this;
 	}
 
+	void Start()
+	{
+		BgMusicCheck();
+	}
+
 	public void PlayButtonSound()
 	{
 		if (MyAudioSettings.soundEffects == 1)

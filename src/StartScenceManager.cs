@@ -14,6 +14,8 @@ public class StartScenceManager : MonoBehaviour {
 	void Awake()
 	{
 		instance = this;
+		// Each level load starts the show anew.
+		GameStartManger.sniperShowEnd = false;
 	}
 
 	public void StartNow()

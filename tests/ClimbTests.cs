@@ -81,6 +81,10 @@ public class ClimbTests
 		Assert.True(obj1.activeSelf && Time.timeScale == 0f);
 		Host.Run(1f);
 		Assert.Equal(1, AdsManager.Instance.unityAdCount);
+		Application.LoadLevel(0);
+		Host.Run(0.02f);
+		Host.Add<CameraClimber>(Host.Obj("cc2"));
+		Assert.False(CameraClimber.canClimb);
 	}
 
 	// Job 20: the player ahead of the health ray gets 1000 hit points once and the boxes hide.

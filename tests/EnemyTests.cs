@@ -38,7 +38,8 @@ public class EnemyTests
 		EnemyAIGate e = Enemy(start);
 		e.patrol = true;
 		e.siren = new AudioClip();
-		e.wayPoints = new[] { Host.Obj("W0", null, start), Host.Obj("W1", null, new Vector3(0, 0, -15)) };
+		e.transform.rotation = Quaternion.Euler(0, 180, 0);
+		e.wayPoints = new[] { Host.Obj("W0", null, start), Host.Obj("W1", null, new Vector3(0, 0, -15)), Host.Obj("W2", null, new Vector3(0, 0, -10)) };
 		Animator am = e.GetComponent<Animator>();
 		Host.Run(0.6f);
 		Assert.True(am.GetBool("walk") && !e.amIActive());

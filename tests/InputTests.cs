@@ -48,6 +48,9 @@ public class InputTests
 		Host.Run(0.02f);
 		Assert.Equal(new float[] { 1, -1, 10, 3, 10, 3 }, new float[] { ic.moveX, ic.moveY, ic.lookX, ic.lookY, sml.rotationX, sml.rotationY });
 		Assert.Equal(10f, eyes.transform.eulerAngles.y, 3);
+		Input.SetTouches(T(0, 400, 0, TouchPhase.Stationary), T(1, 650, 103, TouchPhase.Stationary));
+		Host.Run(0.04f);
+		Assert.Equal(10f, eyes.transform.eulerAngles.y, 3);
 		Application.platform = RuntimePlatform.WindowsEditor;
 		PlayerControlsSwitch.isGamePadStatus = true;
 		Input.SetJoystickNames("Pad");
@@ -89,7 +92,7 @@ public class InputTests
 		Assert.True(ic.zoomHold);
 		Input.SetTouches(T(1, 645, 100, TouchPhase.Ended), T(2, 1190, 240, TouchPhase.Ended), T(3, 800, 200, TouchPhase.Moved));
 		Host.Run(0.02f);
-		Assert.Equal(5f, ic.lookX);
+		Assert.Equal(0f, ic.lookX);
 		Assert.False(ic.zoomHold);
 		Input.SetTouches(T(6, 600, 50, TouchPhase.Began));
 		Host.Run(0.02f);

@@ -31,7 +31,7 @@ public class LevelFlowTests
 			Host.Add<GUIEvents>(ui, g => { g.SkipButton = skip; g.pauseItems = g.gameOverItems = g.gameCompleteItems = new GameObject[0]; });
 		});
 		SceneManager.LoadScene(3);
-		Host.Run(0.02f);
+		Host.Run(0.04f);
 	}
 
 	static FPSPlayer Player() { return InputControl.instance.GetComponent<FPSPlayer>(); }
@@ -55,14 +55,16 @@ public class LevelFlowTests
 		g.ShowMap(false);
 		Assert.False(lc.mapPanel.activeSelf || IndicatorDistance.isShowingMap);
 		g.Pause();
-		g.Invoke("Restart", 0f);
+		g.Restart();
 		Host.Run(0.04f);
 		Assert.NotSame(lc, LevelControl.instance);
 		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(LevelControl.instance.locked || Player().dead);
 		GUIEvents.instance.Pause();
+		Assert.True(LevelControl.instance.pausePanel.activeSelf);
 		GUIEvents.instance.GotoMenu(false);
+		Host.Run(0.02f);
 		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("Level", PlayerPrefs.GetString("MenuWindow"));
@@ -82,7 +84,7 @@ public class LevelFlowTests
 		lc.GameStatusChange(GameStatus.Clear);
 		Assert.False(lc.pausePanel.activeSelf || lc.gameCompletePanel.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
-		GUIEvents.instance.Invoke("Restart", 0f);
+		GUIEvents.instance.Restart();
 		Host.Run(0.04f);
 		Assert.NotSame(lc, LevelControl.instance);
 		Assert.True(lc.locked);
@@ -156,5 +158,8 @@ public class LevelFlowTests
 		Assert.True(GameStartManger.sniperShowEnd);
 		Assert.False(s.skipButton.activeSelf || s.sniperCamera.enabled);
 		Assert.False(InputControl.instance.lockControls || an.IsPlaying("up"));
+		GUIEvents.instance.Restart();
+		Host.Run(0.04f);
+		Assert.False(GameStartManger.sniperShowEnd);
 	}
 }

@@ -47,7 +47,7 @@ public class LevelSceneTests
 			Host.Add<WriteText>(u, t => { t.TextArea1 = tx[2]; t.TextArea2 = tx[3]; t.TextArea3 = tx[4]; t.stringsarray = new[] { "ab", "cd", "xyz" }; });
 		});
 		SceneManager.LoadScene(2);
-		Host.Run(0.02f);
+		Host.Run(0.04f);
 		Image[] im = { ta.healthimages1, ta.healthimage2, ta.healthimage3 };
 		Action<float, int, float> bar = (hp, i, fill) => {
 			ta.objfps.hitPoints = hp;
@@ -74,8 +74,8 @@ public class LevelSceneTests
 		Assert.True(!ta.doorb.activeSelf && ta.doorrepl.activeSelf);
 		TextAnimation old = ta;
 		ta.restart();
+		Host.Run(0.04f);
 		Assert.NotSame(old, ta);
-		Host.Run(0.02f);
 		ta.nextlevel();
 		Assert.True(mainmenu.afterdone && ta.moremissiontext.activeSelf && !ta.objectivecompl.activeSelf && !mainmenu.levelcompmenu);
 		Host.Run(1.9f);
@@ -84,15 +84,19 @@ public class LevelSceneTests
 		Assert.Equal(1, Scene());
 		EngineLoop.SetBuildList("Splash", "menu", "Mission1 Objective1");
 		SceneManager.LoadScene(2);
+		Host.Run(0.04f);
 		ta.nextlevel();
 		Assert.True(mainmenu.levelcompmenu);
+		Host.Run(0.02f);
 		Assert.Equal(1, Scene());
 		SceneManager.LoadScene(2);
+		Host.Run(0.04f);
 		ta.camerafp.GetComponent<SmoothMouseLook>().enabled = ta.objfps.GetComponent<InputControl>().enabled = false;
 		ta.continuebutton();
 		Assert.True(ta.camerafp.GetComponent<SmoothMouseLook>().enabled && ta.objfps.GetComponent<InputControl>().enabled && !ta.objpanel.activeSelf && ta.panelgui.activeSelf);
 		Time.timeScale = 0f;
 		ta.home();
+		Host.Run(0.02f);
 		Assert.Equal(1, Scene());
 		Assert.Equal(1f, Time.timeScale);
 	}
@@ -166,10 +170,12 @@ public class LevelSceneTests
 		Assert.Equal("00111", on());
 		Assert.Equal(4, Scene());
 		SceneManager.LoadScene(0);
+		Host.Run(0.02f);
 		PlayerPrefs.SetInt("cutscene", 1);
 		cutscene1 c2 = make(false);
 		Assert.False(o[4].activeSelf);
 		c2.skippressed();
+		Host.Run(0.02f);
 		Assert.Equal(4, Scene());
 	}
 
@@ -191,6 +197,7 @@ public class LevelSceneTests
 		Assert.True(mainmenu.levelcompmenu);
 		mainmenu.levelcompmenu = false;
 		SceneManager.LoadScene(2);
+		Host.Run(0.02f);
 		Host.Add<loadmenuStart>(Host.Obj("s"));
 		Host.Run(6.9f);
 		Assert.Equal(2, Scene());

@@ -77,8 +77,10 @@ public class MenuTests
 	public void Panels()
 	{
 		Host.Reset();
+		PlayerPrefs.SetInt("BackgroundSound", 1);
 		Load();
 		Host.Run(0.04f);
+		Assert.True(ps.backgroundMusic.isPlaying);
 		ev.MenuStartButton_Click();
 		Assert.True(map.activeSelf && !live.activeSelf);
 		ev.MenuBackButton_Click();
@@ -125,11 +127,12 @@ public class MenuTests
 		Load();
 		Host.Run(0.04f);
 		Assert.True(map.activeSelf && !live.activeSelf && !PlayerPrefs.HasKey("MenuWindow"));
-		slider.value = 0.5f;
 		ev.MapPlay_click();
 		Assert.True(loading.activeSelf);
-		Host.Run(0.02f);
-		Assert.Equal(0f, slider.value);
+		Host.Run(0.04f);
+		Assert.InRange(slider.value, 0.01f, 0.99f);
+		Assert.Equal("menu", Application.loadedLevelName);
+		Host.Run(0.04f);
 		Assert.Equal("level1", Application.loadedLevelName);
 	}
 
@@ -228,6 +231,7 @@ public class MenuTests
 		Press("joystick button 0");
 		Assert.Equal(1, Application.loadedLevel);
 		Press("joystick button 0");
+		Host.Run(0.04f);
 		Assert.Equal("level2", Application.loadedLevelName);
 		SceneManager.LoadScene(1);
 		Host.Run(0.04f);
@@ -235,7 +239,7 @@ public class MenuTests
 		for (int i = 0; i < 3; i++)
 			Stick("Horizontal", 1f);
 		ev.MapPlay_click();
-		Host.Run(0.02f);
+		Host.Run(0.08f);
 		Assert.Equal("level1", Application.loadedLevelName);
 	}
 

@@ -2,7 +2,7 @@
 
 namespace UnityEngine
 {
-	// An async scene load: progress 0 until it applies, then 1.
+	// An async scene load: progress rises a quarter a frame; the scene switches when it reaches 1.
 	public class AsyncOperation : YieldInstruction
 	{
 		public float progress { get; internal set; }

@@ -20,7 +20,7 @@ namespace UnityEngine
 		static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
 		static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
 		static string[] buildList = new string[0];
-		static int loadScene = -1, loadFrame;
+		static int loadScene = -1;
 		static AsyncOperation loadOp;
 		static double fixedTime;
 
@@ -78,7 +78,8 @@ namespace UnityEngine
 				}
 			inFrame = false;
 			Input.EndFrame();
-			if (loadScene >= 0 && (loadOp == null || Time.frameCount >= loadFrame)) ApplyLoad();
+			if (loadOp != null) loadOp.progress = Math.Min(1f, loadOp.progress + 0.25f);
+			if (loadScene >= 0 && (loadOp == null || loadOp.progress >= 1f)) ApplyLoad();
 		}
 
 		// Drops every object and all engine state, as at program start.
@@ -257,24 +258,21 @@ namespace UnityEngine
 
 		internal static string SceneName(int index) { return index >= 0 && index < buildList.Length ? buildList[index] : ""; }
 
-		// A load asked inside a frame applies at its end, outside a frame at once; an async one at the end of the next frame.
+		// A load applies at the end of the frame it is asked in, or of the next frame when asked between frames;
+		// an async one rises a quarter a frame and applies when it reaches 1.
 		internal static void Load(int index, AsyncOperation op)
 		{
 			loadScene = index;
 			loadOp = op;
-			loadFrame = Time.frameCount + 1;
-			if (op == null && !inFrame) ApplyLoad();
 		}
 
 		static void ApplyLoad()
 		{
 			int index = loadScene;
-			AsyncOperation op = loadOp;
 			loadScene = -1;
 			loadOp = null;
 			DropAll();
 			activeScene = index;
-			if (op != null) op.progress = 1f;
 			Action build;
 			if (builders.TryGetValue(index, out build)) build();
 		}

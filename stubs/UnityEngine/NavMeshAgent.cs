@@ -2,7 +2,7 @@
 namespace UnityEngine
 {
 	// No navigation mesh: walks straight on flat ground (its height kept, as the mesh would keep it)
-	// toward the destination at speed until within stoppingDistance.
+	// toward the destination at speed until within stoppingDistance, facing its step.
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
@@ -24,6 +24,8 @@ namespace UnityEngine
 			if (!moving || left <= 0f || dt <= 0f) { velocity = Vector3.zero; return; }
 			Vector3 move = to.normalized * System.Math.Min(speed * dt, left);
 			transform.position += move;
+			// Faces the way it walks, turning about the vertical axis.
+			transform.rotation = Quaternion.LookRotation(move);
 			velocity = move / dt;
 		}
 	}
