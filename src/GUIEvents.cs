@@ -447,6 +447,7 @@ public class GUIEvents : MonoBehaviour
                         if (!menuForFirstTime)
                         {
                             menuForFirstTime = true;
+                            MenuCounter = 0;
                             MainMenuItems[0].GetComponent<Button>().interactable = true;
                             MainMenuItems[1].GetComponent<Button>().interactable = false;
                             MainMenuItems[2].GetComponent<Button>().interactable = false;
@@ -542,6 +543,8 @@ public class GUIEvents : MonoBehaviour
                             // sprites are synced from the stored audio settings, where 1 means on.
                             MenuCounter = 0;
                             settingsForFirstTime = true;
+                            OnOffSound = MyAudioSettings.soundEffects == 1;
+                            OnOffMusic = MyAudioSettings.background == 1;
                             if (MyAudioSettings.soundEffects == 1)
                             {
                                 soundDim.GetComponent<Image>().sprite = DimOn.sprite;
@@ -597,8 +600,7 @@ public class GUIEvents : MonoBehaviour
                         if (settingsForFirstTimeToPress && Input.GetButtonDown("joystick button 0"))
                         {
                             // Item 0 toggles music and item 1 toggles sound. The local OnOff flags
-                            // start false, so the first press always turns an option on, whatever
-                            // the stored setting is.
+                            // follow the stored settings, so the first press flips the stored state.
                             if (MenuCounter == 0)
                             {
                                 if (!OnOffMusic)
@@ -657,6 +659,7 @@ public class GUIEvents : MonoBehaviour
                         if (!QuitForFirstTime)
                         {
                             QuitForFirstTime = true;
+                            MenuCounter = 0;
                             QuitItems[0].GetComponent<Button>().interactable = true;
                             QuitItems[1].GetComponent<Button>().interactable = false;
                         }

@@ -82,8 +82,9 @@ public class MenuGUIManager : MonoBehaviour
         {
             removeAds.GetComponent<Button>().interactable = !PlayerPrefs.HasKey("RemoveAds");
         }
-        // Preselects level 1 while MenuCounter still starts at 0, so the first right press also
-        // lands on level 1.
+        // Preselects level 1 and starts MenuCounter there, so the first right press moves on to
+        // level 2.
+        MenuCounter = 1;
         GUIlevelManager.instance.selectLevel(1);
     }
 

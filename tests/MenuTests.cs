@@ -136,11 +136,12 @@ public class MenuTests
 		Assert.Equal("level1", Application.loadedLevelName);
 	}
 
-	/// <summary>Job 4: the pad highlight in the menu runs settings; in a level's pause it wraps to Menu, which loads the menu.</summary>
+	/// <summary>Job 4: the pad highlight in the menu runs settings, whose music toggle follows the store, and restarts on the menu and quit dialog; in a level's pause it wraps to Menu, which loads the menu.</summary>
 	[Fact]
 	public void PadNav()
 	{
 		Host.Reset();
+		PlayerPrefs.SetInt("BackgroundSound", 1);
 		Load();
 		Input.SetJoystickNames("Pad");
 		Host.Run(0.04f);
@@ -149,6 +150,16 @@ public class MenuTests
 		Assert.True(On(items, 1));
 		Press("joystick button 0");
 		Assert.True(set.activeSelf && !live.activeSelf);
+		Host.Run(0.4f);
+		Press("joystick button 0");
+		Assert.Equal(0, PlayerPrefs.GetInt("BackgroundSound"));
+		Stick("Vertical", 1f);
+		Press("joystick button 11");
+		Stick("Horizontal", 1f);
+		Assert.True(On(items, 1));
+		Key(KeyCode.Escape);
+		Stick("Horizontal", 1f);
+		Assert.True(quit.activeSelf && On(ev.QuitItems, 1));
 		GameObject[] pi = null;
 		GameObject hp = null;
 		EngineLoop.SetSceneBuilder(3, () => {
@@ -210,7 +221,7 @@ public class MenuTests
 		Assert.StartsWith("https://play.google.com/store/apps/dev?id=", Application.openedURL);
 	}
 
-	/// <summary>Rule: the pad wraps both ways in the main menu (small left pushes ignored) and over the unlocked levels on the map.</summary>
+	/// <summary>Rule: the pad wraps both ways in the main menu (small left pushes ignored) and over the unlocked levels on the map, whose first push goes to level 2.</summary>
 	[Fact]
 	public void Wrap()
 	{
@@ -228,6 +239,7 @@ public class MenuTests
 		ev.MenuStartButton_Click();
 		Stick("Horizontal", 1f);
 		Stick("Horizontal", -1f);
+		Stick("Horizontal", -1f);
 		Press("joystick button 0");
 		Assert.Equal(1, Application.loadedLevel);
 		Press("joystick button 0");
@@ -236,7 +248,7 @@ public class MenuTests
 		SceneManager.LoadScene(1);
 		Host.Run(0.04f);
 		ev.MenuStartButton_Click();
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < 2; i++)
 			Stick("Horizontal", 1f);
 		ev.MapPlay_click();
 		Host.Run(0.08f);
