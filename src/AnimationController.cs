@@ -18,9 +18,8 @@ public class AnimationController : MonoBehaviour {
 	{
 		// While locked, the current bools stay as they are.
 		if (locked) return;
-		// The loop runs 0..7 over idle (1) to die (7); 0 names no state, so the first pass sets a
-		// bool named "0" to false.
-		for (int i = 0; i <= 7; i++)
+		// The loop runs over idle (1) to die (7).
+		for (int i = 1; i <= 7; i++)
 	     {
 			AnimationType anim_index = (AnimationType)i;
 			anim.SetBool(anim_index.ToString(),index==anim_index);

@@ -35,20 +35,23 @@ public class AutoClimbStairs : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Any collider inside, not only the player, forces forward input.
+	/// Only the player inside forces forward input.
 	/// </summary>
 	void OnTriggerStay(Collider col)
 	{
-		InputControl.instance.moveY = 1f;
+		if(col.tag == "Player")
+			InputControl.instance.moveY = 1f;
 	}
 	/// <summary>
-	/// Runs on any collider's exit, and restores rotationY even if only a non-player entered, when
-	/// it was never saved.
+	/// Runs on the player's exit and restores the rotationY saved when it entered.
 	/// </summary>
 	void OnTriggerExit(Collider col)
 	{
-		climbNow = false;
-		sml.rotationY = rotationY;
-		InputControl.instance.moveY = 0f;
+		if(col.tag == "Player")
+		{
+			climbNow = false;
+			sml.rotationY = rotationY;
+			InputControl.instance.moveY = 0f;
+		}
 	}
 }

@@ -26,7 +26,7 @@ public class EnemyAIGate : MonoBehaviour
     CoverPoint coverPoint;
     public Transform seenDetection;
     
-    public LayerMask mask = 9;
+    public LayerMask mask = 1 << 9;
 	
     public bool patrol;
     public GameObject[] wayPoints;
@@ -148,12 +148,12 @@ public class EnemyAIGate : MonoBehaviour
 		{
 			if( !isDead )
 			{
+				// Activation widens hearing to 200, which is still below the 700 set after the
+				// first attack pass; an enemy already active keeps its own.
+				if( !isActive )
+					listenDistance = 200f;
 				isActive = true;
 				patrol = false;
-
-				// Activation widens hearing to 200, which is still below the 700 set after the
-				// first attack pass.
-				listenDistance = 200f;
 			}
 			
 			if( colliderss )

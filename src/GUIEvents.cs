@@ -774,6 +774,10 @@ public class GUIEvents : MonoBehaviour
                 {
                     JoyStick.interactable=false;
                 }
+                else
+                {
+                    JoyStick.interactable = true;
+                }
                 Mobile.interactable = true;
             }
             else
@@ -807,6 +811,7 @@ public class GUIEvents : MonoBehaviour
                     if (!pauseForFirstTime)
                     {
                         pauseForFirstTime = true;
+                        MenuCounter = 0;
                         pauseItems[0].GetComponent<Button>().interactable = true;
                         pauseItems[1].GetComponent<Button>().interactable = false;
                         pauseItems[2].GetComponent<Button>().interactable = false;
@@ -887,6 +892,7 @@ public class GUIEvents : MonoBehaviour
                     if (!failedForFirstTime)
                     {
                         failedForFirstTime = true;
+                        MenuCounter = 0;
                         gameOverItems[0].GetComponent<Button>().interactable = true;
                         gameOverItems[1].GetComponent<Button>().interactable = false;
                     }
@@ -961,6 +967,7 @@ public class GUIEvents : MonoBehaviour
                     if (!completeForFirstTime)
                     {
                         completeForFirstTime = true;
+                        MenuCounter = 0;
                         gameCompleteItems[0].GetComponent<Button>().interactable = true;
                         gameCompleteItems[1].GetComponent<Button>().interactable = false;
                     }
@@ -994,7 +1001,7 @@ public class GUIEvents : MonoBehaviour
                                 MenuCounter--;
                                 if (MenuCounter < 0)
                                 {
-                                    MenuCounter = gameOverItems.Length - 1;
+                                    MenuCounter = gameCompleteItems.Length - 1;
                                 }
                                 for (int d = gameCompleteItems.Length - 1; d >= 0; d--)
                                 {

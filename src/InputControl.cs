@@ -217,7 +217,9 @@ public class InputControl : MonoBehaviour {
 						ResetControlValues();
 						GamePadControls();
 					}
-				}
+				}else
+					// No pad is left, so nothing it set stays held.
+					ResetControlValues();
 		}
 		
 		
@@ -269,6 +271,8 @@ public class InputControl : MonoBehaviour {
 						reloadPress = false;
 					}
 				}
+			} else if(touch.phase != TouchPhase.Stationary && touch.fingerId == reloadFingerId){
+				reloadPress = false;
 			}
 			
 			if (switchRect.Contains(fingerPos)) {
@@ -282,6 +286,8 @@ public class InputControl : MonoBehaviour {
 						selectNextPress = false;
 					}
 				}
+			} else if(touch.phase != TouchPhase.Stationary && touch.fingerId == switchFingerId){
+				selectNextPress = false;
 			}
 			Debug.LogError("Zoomhold"+zoomHold);
 
@@ -303,6 +309,9 @@ public class InputControl : MonoBehaviour {
 				
 				Debug.LogError("Running");
 				
+			} else if((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId == runFingerId){
+				// The finger that started the sprint ends it wherever it lifts.
+				sprintHold = false;
 			}
 
 
@@ -321,6 +330,8 @@ public class InputControl : MonoBehaviour {
 					}
 				}
 				
+			} else if(touch.phase != TouchPhase.Stationary && touch.fingerId == standCFingerId){
+				crouchHold = false;
 			}
              
 			if (zoomRect.Contains(fingerPos)) {
@@ -335,6 +346,8 @@ public class InputControl : MonoBehaviour {
 					}
 				}
 				
+			} else if(touch.phase != TouchPhase.Stationary && touch.fingerId == zoomFingerId){
+				zoomHold = false;
 			}
 			for (int i = 0; i < touchRect.Length; i++) {
 				// This test uses touch.position, with y counted from the bottom edge, unlike the

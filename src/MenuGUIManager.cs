@@ -188,9 +188,9 @@ public class MenuGUIManager : MonoBehaviour
                 }
 
                 // Back also fires the Escape branch near the top of Update in the same frame,
-                // which calls MenuBackButton_Click as well.
-                if (Input.GetKeyDown(KeyCode.Escape) ||
-                    Input.GetButtonDown("joystick button 11"))
+                // which calls MenuBackButton_Click as well; both ignore it once a level is loading.
+                if (Level == null && (Input.GetKeyDown(KeyCode.Escape) ||
+                    Input.GetButtonDown("joystick button 11")))
                 {
                     MenuCounter = 0;
                     first = false;

@@ -126,8 +126,8 @@ public class MenuTutorial : MonoBehaviour
     {
 
         //******************************************************
-        //check disconnection of GamePad
-        if (GUIEvents.SwitchGamePadOn)
+        //check disconnection of GamePad while a demo runs, once until it ends
+        if (GUIEvents.SwitchGamePadOn && demoStarted && !IsInvoking("EndDemoPlay"))
         {
             if (gamePadDemoShouldPlay)
             {
@@ -153,7 +153,7 @@ public class MenuTutorial : MonoBehaviour
 
         //********************************************************
 
-        if (GUIEvents.SwitchGamePadOn && Input.GetJoystickNames().Length > 0)
+        if (GUIEvents.SwitchGamePadOn && demoStarted && Input.GetJoystickNames().Length > 0)
         {
             string[] joyKeys = Input.GetJoystickNames();
 
@@ -203,10 +203,9 @@ public class MenuTutorial : MonoBehaviour
                 }
                 else if (currentControlIndex == 4)
                 {
-                    // Stick axes rarely equal exactly 0.01077566, so this step advances almost at
-                    // once.
-                    if (Input.GetAxisRaw("3rd axis") != 0.01077566f ||
-                        Input.GetAxisRaw("4th axis") != 0.01077566f)
+                    // Waits for the right stick, as step 0 waits for the left one.
+                    if (Input.GetAxisRaw("3rd axis") != 0 ||
+                        Input.GetAxisRaw("4th axis") != 0)
                     {
                         NextControl();
                     }
@@ -222,17 +221,16 @@ public class MenuTutorial : MonoBehaviour
                 }
                 else if (currentControlIndex == 6)
                 {
-                    if (Input.GetButtonDown("joystick button 0"))
+                    if (Input.GetButtonDown("joystick button 0") && !IsInvoking("NextControl"))
                     {
-                        // The advance is delayed by 2 s, and each extra press in that window
-                        // queues another NextControl.
+                        // The advance is delayed by 2 s; presses in that window queue no other.
                         if (Input.GetAxisRaw("Y axis") != 0.01077566f || Input.GetAxisRaw("6th axis") != 0f)
                             Invoke("NextControl", 2);
                     }
                 }
                 else if (currentControlIndex == 7)
                 {
-                    if (Input.GetButtonDown("joystick button 2"))
+                    if (Input.GetButtonDown("joystick button 2") && !IsInvoking("NextControl"))
                         Invoke("NextControl", 1);
                 }
 
@@ -459,14 +457,14 @@ public class MenuTutorial : MonoBehaviour
             else
             {
                 // If the end is reached while back or confirm is pressed, EndDemoPlay runs right
-                // away and the dialog still opens afterwards.
+                // away and no dialog opens.
                 if (Input.GetButtonDown("joystick button 0") || Input.GetKeyDown(KeyCode.Escape) ||
                   Input.GetButtonDown("joystick button 11"))
                 {
                     EndDemoPlay();
                 }
-
-                EndDemoPlayDialog();
+                else
+                    EndDemoPlayDialog();
             }
         }
         else
@@ -491,8 +489,8 @@ public class MenuTutorial : MonoBehaviour
                 {
                     EndDemoPlay();
                 }
-
-                EndDemoPlayDialog();
+                else
+                    EndDemoPlayDialog();
 
             }
         }

@@ -45,7 +45,7 @@ public class PLayerLadderClimber : MonoBehaviour
     }
     /// <summary>
     /// Runs on every physics step while the player stays inside, so these branches repeat for as
-    /// long as the climb flags stay set.
+    /// long as the climb flags stay set; each delayed call is queued only while none is pending.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
@@ -64,7 +64,8 @@ public class PLayerLadderClimber : MonoBehaviour
                 player = col.gameObject.transform.gameObject;
                 // Method names are passed as strings, so renaming OffCamer, Levelcomp or compads
                 // silently breaks these calls.
-                Invoke("OffCamer", 3);
+                if (!IsInvoking("OffCamer"))
+                    Invoke("OffCamer", 3);
                
                
             }
@@ -87,10 +88,12 @@ public class PLayerLadderClimber : MonoBehaviour
                         PlayerPrefs.SetInt("UnlockedLevel", 2);
                         PlayerPrefs.Save();
                     }
-                    Invoke("OffCamer", 3);
+                    if (!IsInvoking("OffCamer"))
+                        Invoke("OffCamer", 3);
                     // Runs two seconds after the camera is switched off and the climb flags are
                     // reset.
-                    Invoke("Levelcomp", 5);
+                    if (!IsInvoking("Levelcomp"))
+                        Invoke("Levelcomp", 5);
 
                      
                 }

@@ -98,6 +98,11 @@ public class PlayerControlsSwitch : MonoBehaviour
 					gamepad_status.text="Gamepad : Connected!";
 				}
 			} else {
+				// An empty list means no pad at all, as an empty name does below.
+				if (statusText) {
+					statusText.text = "Disonnected!";
+					isGamePadStatus = false;
+				}
                 if (gamepad_status)
                 {
 					gamepad_status.color=Color.red;

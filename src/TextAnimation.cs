@@ -118,6 +118,7 @@ public class TextAnimation : MonoBehaviour
             {
                 pauseDialog.SetActive(false);
                 Time.timeScale = 1;
+				CancelInvoke("pauseads");
 				hideads();
 
             }
@@ -194,12 +195,14 @@ public class TextAnimation : MonoBehaviour
             // them.
             mainmenu.levelcompmenu = true;
             SceneManager.LoadScene(1);
+            Time.timeScale = 1;
         }
         if (SceneManager.GetActiveScene().name.Equals("Mission1Objective2" ))
         {
 
             mainmenu.levelcompmenu = true;
             SceneManager.LoadScene(1);
+            Time.timeScale = 1;
         }
 
         if (SceneManager.GetActiveScene().name.Equals("Mission1 Objective3"))
@@ -226,6 +229,7 @@ public class TextAnimation : MonoBehaviour
             yield return new WaitForSeconds(0.0f);
         }
         SceneManager.LoadScene(1);
+        Time.timeScale = 1;
     }
     public void home()
     {
@@ -285,6 +289,7 @@ public class TextAnimation : MonoBehaviour
 	{
 		pauseDialog.SetActive (false);
 		Time.timeScale = 1;
+		CancelInvoke("pauseads");
 		adscall = false;
 		AdsManager.Instance.HideBanner();
 	}

@@ -37,9 +37,10 @@ public class level1comp : MonoBehaviour {
         if (actioncam.activeInHierarchy)
         {
             guipanel.SetActive(false);
-            // This is also rescheduled every frame while actioncam is active. The panel returns
-            // 18.5 s after each call.
-            Invoke("activategui", 18.5f);
+            // Queued again only once the pending call has run, so the panel returns 18.5 s after
+            // the first hide.
+            if (!IsInvoking("activategui"))
+                Invoke("activategui", 18.5f);
         }
 
 	}

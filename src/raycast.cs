@@ -34,12 +34,11 @@ public class raycast : MonoBehaviour {
 		{
 			
 			print(hit.transform.gameObject.tag);
-			if(hit.transform.gameObject.tag=="Player")
+			if(hit.transform.gameObject.tag=="Player" && !headl)
 			{
 				headl=true;
 	 			
-				// Each physics step that sees the player queues both calls again, so they keep
-				// firing while the player stays in range.
+				// Only the first sighting queues the calls, so the headlight switches once.
 				Invoke("mymethod1",3.0f);
 				Invoke("mymethod",10.0f);
 			}

@@ -81,6 +81,9 @@ public class ClimbTests
 		Assert.True(obj1.activeSelf && Time.timeScale == 0f);
 		Host.Run(1f);
 		Assert.Equal(1, AdsManager.Instance.unityAdCount);
+		Time.timeScale = 1f;
+		Host.Run(0.1f);
+		Assert.Equal(1f, Time.timeScale);
 		Application.LoadLevel(0);
 		Host.Run(0.02f);
 		Host.Add<CameraClimber>(Host.Obj("cc2"));

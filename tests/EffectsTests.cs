@@ -80,7 +80,7 @@ public class EffectsTests
 		Assert.Equal(750f, cam.farClipPlane);
 	}
 
-	[Fact] // job 27: headlight on 3 s after the player passes behind, off 10 s after; red marker off once deadact
+	[Fact] // job 27: headlight on 3 s after the player is seen behind, off 10 s after, once while the player stays; red marker off once deadact
 	public void HeadlightFollowsPlayer()
 	{
 		Host.Reset();
@@ -88,9 +88,7 @@ public class EffectsTests
 		hl.SetActive(false);
 		Host.Add<Collider>(p);
 		Host.Add<raycast>(Host.Obj("car"), r => { r.headlight = hl; r.lightoff = lo; r.red = red; });
-		Host.Run(0.02f);
-		p.transform.position = new Vector3(0, 0, 9);
-		Host.Run(2.9f);
+		Host.Run(2.92f);
 		Assert.True(lo.activeSelf && !hl.activeSelf && red.activeSelf);
 		Host.Run(0.2f);
 		Assert.True(hl.activeSelf && !lo.activeSelf);

@@ -62,6 +62,10 @@ public class InputTests
 		Input.SetButton("joystick button 0", true);
 		Host.Run(0.02f);
 		Assert.Equal(new object[] { 5f, -0.4f, true, true, true }, new object[] { ic.lookX, ic.moveY, ic.fireHold, ic.zoomHold, ic.sprintHold });
+		Input.SetJoystickNames();
+		Host.Run(0.02f);
+		Assert.Equal(new object[] { 0f, 0f, false, false }, new object[] { ic.lookX, ic.moveY, ic.fireHold, ic.zoomHold });
+		Input.SetJoystickNames("Pad");
 		Input.SetButton("joystick button 5", false);
 		Input.SetAxis("3rd axis", 0f);
 		Host.Run(0.02f);
@@ -73,9 +77,14 @@ public class InputTests
 		p.transform.position = Vector3.zero;
 		Host.Run(0.02f);
 		Assert.Equal(r, sml.rotationY);
+		PlayerControlsSwitch.isGamePadStatus = false;
+		ic.moveY = 0f;
+		Host.Obj("crate", null, st.transform.position).AddComponent<Collider>();
+		Host.Run(0.04f);
+		Assert.Equal(0f, ic.moveY);
 	}
 
-	// Rule: the finger that began on the look area or a button owns it; other fingers neither steer nor release it.
+	// Rule: the finger that began on the look area or a button owns it; other fingers neither steer nor release it, and it releases wherever it lifts.
 	[Fact]
 	public void FingerOwnership()
 	{
@@ -99,5 +108,13 @@ public class InputTests
 		Input.SetTouches(T(6, 610, 62, TouchPhase.Moved));
 		Host.Run(0.02f);
 		Assert.Equal(new float[] { 10, 12 }, new float[] { ic.lookX, ic.lookY });
+		Input.SetTouches(T(7, 1100, 600, TouchPhase.Began));
+		Host.Run(0.02f);
+		Assert.True(ic.sprintHold);
+		Input.SetTouches(T(7, 1100, 300, TouchPhase.Moved));
+		Host.Run(0.02f);
+		Input.SetTouches(T(7, 1100, 300, TouchPhase.Ended));
+		Host.Run(0.02f);
+		Assert.False(ic.sprintHold || ic.crouchHold);
 	}
 }

@@ -70,6 +70,13 @@ public class LevelSceneTests
 		ta.resume();
 		Assert.False(ta.pauseDialog.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
+		for (int i = 0; i < 2; i++) {
+			Input.SetKey(KeyCode.Escape, false);
+			Input.SetKey(KeyCode.Escape, true);
+			Host.Run(0.02f);
+		}
+		Host.Run(0.2f);
+		Assert.True(!ta.pauseDialog.activeSelf && Time.timeScale == 1f);
 		ta.doorfunc();
 		Assert.True(!ta.doorb.activeSelf && ta.doorrepl.activeSelf);
 		TextAnimation old = ta;
@@ -85,8 +92,9 @@ public class LevelSceneTests
 		EngineLoop.SetBuildList("Splash", "menu", "Mission1 Objective1");
 		SceneManager.LoadScene(2);
 		Host.Run(0.04f);
+		Time.timeScale = 0f;
 		ta.nextlevel();
-		Assert.True(mainmenu.levelcompmenu);
+		Assert.True(mainmenu.levelcompmenu && Time.timeScale == 1f);
 		Host.Run(0.02f);
 		Assert.Equal(1, Scene());
 		SceneManager.LoadScene(2);

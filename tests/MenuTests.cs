@@ -147,7 +147,7 @@ public class MenuTests
 		Host.Run(0.04f);
 		Assert.True(On(items, 0));
 		Stick("Horizontal", 1f);
-		Assert.True(On(items, 1));
+		Assert.True(On(items, 1) && MenuTutorial.currentControlIndex == 0);
 		Press("joystick button 0");
 		Assert.True(set.activeSelf && !live.activeSelf);
 		Host.Run(0.4f);

@@ -25,9 +25,14 @@ public class TutorialTests
 		Assert.Equal("Connected!", p.statusText.text);
 		Assert.Equal("Gamepad : Connected!", p.gamepad_status.text);
 		Assert.Equal(Color.green, p.gamepad_status.color);
+		Input.SetJoystickNames();
+		Host.Run(0.02f);
+		Assert.True(!PlayerControlsSwitch.isGamePadStatus && p.isTouchControls && e.JoyStick.interactable);
+		Input.SetJoystickNames("Pad");
+		Host.Run(0.02f);
 		Input.SetJoystickNames("");
 		Host.Run(0.02f);
-		Assert.True(!PlayerControlsSwitch.isGamePadStatus && p.isTouchControls);
+		Assert.True(!PlayerControlsSwitch.isGamePadStatus && p.isTouchControls && e.JoyStick.interactable);
 		Assert.Equal("Disonnected!", p.statusText.text);
 		Assert.Equal(Color.red, p.gamepad_status.color);
 		e.GamePadOff();
@@ -66,6 +71,19 @@ public class TutorialTests
 		Assert.True(!t.demoStarted && menu.activeSelf && !tut.activeSelf && !t.completeDialog.activeSelf && t.tutText[0].activeSelf);
 		Assert.True(t.player.position == Vector3.zero && t.smoothMouseLook.rotationX == 0f);
 		MenuTests.ev.StartDemoGamePlay();
+		for (int i = 0; i < 6; i++)
+			t.NextControl();
+		Input.SetButton("joystick button 0", true);
+		t.NextControl();
+		Input.SetButton("joystick button 0", false);
+		Assert.True(!t.demoStarted && menu.activeSelf && !t.completeDialog.activeSelf);
+		Host.Run(0.02f);
+		Input.SetJoystickNames("Pad");
+		Host.Run(0.02f);
+		Assert.False(stop.activeSelf);
+		Input.SetJoystickNames();
+		Host.Run(0.02f);
+		MenuTests.ev.StartDemoGamePlay();
 		Input.SetJoystickNames("Pad");
 		Host.Run(0.02f);
 		Assert.True(stop.activeSelf && t.demoStarted);
@@ -81,5 +99,37 @@ public class TutorialTests
 		Assert.Equal("Your GamePad Is disconnected", stop.GetComponent<UnityEngine.UI.Text>().text);
 		Host.Run(2f);
 		Assert.True(!stop.activeSelf && !t.demoStarted && menu.activeSelf);
+	}
+
+	/// <summary>Rule: each pad step waits for its own input, and presses while an advance is pending queue no other.</summary>
+	[Fact]
+	public void PadSteps()
+	{
+		Host.Reset();
+		MenuTests.Load();
+		Input.SetJoystickNames("Pad");
+		Host.Run(0.04f);
+		MenuTutorial t = MenuTests.tut;
+		MenuTests.ev.StartDemoGamePlay();
+		MenuTests.Stick("Horizontal", 1f);
+		MenuTests.Press("joystick button 0");
+		MenuTests.Press("joystick button 3");
+		MenuTests.Press("joystick button 6");
+		Assert.Equal(4, MenuTutorial.currentControlIndex);
+		MenuTests.Stick("3rd axis", 1f);
+		MenuTests.Press("joystick button 5");
+		MenuTests.Press("joystick button 0");
+		MenuTests.Press("joystick button 0");
+		Host.Run(2f);
+		Assert.True(MenuTutorial.currentControlIndex == 7 && t.tutTextPad[7].activeSelf && !t.completeDialog.activeSelf);
+		System.IO.TextWriter err = System.Console.Error;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetError(log);
+		MenuTests.Press("joystick button 2");
+		MenuTests.Press("joystick button 2");
+		Host.Run(1f);
+		System.Console.SetError(err);
+		Assert.True(t.completeDialog.activeSelf);
+		Assert.DoesNotContain("IndexOutOfRange", log.ToString());
 	}
 }

@@ -137,6 +137,13 @@ namespace UnityEngine
 			invokes.Add(new Pending { owner = owner, method = method, due = Time.now + time, repeat = repeat });
 		}
 
+		// Whether the behaviour has the method pending; cancel drops those.
+		internal static bool Invokes(MonoBehaviour owner, string method, bool cancel)
+		{
+			Predicate<Pending> mine = p => (object)p.owner == (object)owner && p.method == method;
+			return cancel ? invokes.RemoveAll(mine) > 0 : invokes.Exists(mine);
+		}
+
 		// One step of a coroutine: WaitForSeconds waits scaled time, any other value one frame.
 		internal static void Step(Coroutine c)
 		{

@@ -20,6 +20,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, 0f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
+		public void CancelInvoke(string methodName) { EngineLoop.Invokes(this, methodName, true); }
+		public bool IsInvoking(string methodName) { return EngineLoop.Invokes(this, methodName, false); }
 
 		// Runs the routine at once up to its first yield, then from the frame loop.
 		public Coroutine StartCoroutine(IEnumerator routine)
