@@ -34,7 +34,7 @@ public class ClimbTests
 		return it.AddComponent<Item>();
 	}
 
-	// Job 17: the ray offers climb and drop; the camera climber, ladder and drop move the player; the way down completes the level.
+	// The ray offers climb and drop; the camera climber, ladder and drop move the player; the way down completes the level.
 	[Fact]
 	public void Climbing()
 	{
@@ -90,7 +90,7 @@ public class ClimbTests
 		Assert.False(CameraClimber.canClimb);
 	}
 
-	// Job 20: the player ahead of the health ray gets 1000 hit points once and the boxes hide.
+	// The player ahead of the health ray gets 1000 hit points once and the boxes hide.
 	[Fact]
 	public void HealthPickup()
 	{
@@ -108,7 +108,7 @@ public class ClimbTests
 		Assert.Equal(300f, fp.hitPoints);
 	}
 
-	// Job 21: a PickUp item in view enables the pick touch; it and the item's own button send PickUpItem.
+	// A PickUp item in view enables the pick touch; it and the item's own button send PickUpItem.
 	[Fact]
 	public void ItemPickup()
 	{

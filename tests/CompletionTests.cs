@@ -8,7 +8,7 @@ public class CompletionTests
 
 	static GameObject Box(string n, float z, string tag = "Untagged") { GameObject g = Host.Obj(n, null, new Vector3(0, 0, z), tag); Host.Add<Collider>(g); return g; }
 
-	[Fact] // job 18: all snipers down, 8 s later: complete dialog, time frozen, level 2 unlocked, one ad
+	[Fact] // All snipers down, 8 s later: complete dialog, time frozen, level 2 unlocked, one ad
 	public void SnipersDownCompletesLevel()
 	{
 		Host.Reset();
@@ -75,7 +75,7 @@ public class CompletionTests
 		Assert.Equal(1, AdsManager.Instance.unityAdCount);
 	}
 
-	[Fact] // job 18: the server ray shows the hack button; starthack unlocks level 4, 5 s later completes with coins and one ad
+	[Fact] // The server ray shows the hack button; starthack unlocks level 4, 5 s later completes with coins and one ad
 	public void HackCompletesMission()
 	{
 		Host.Reset();

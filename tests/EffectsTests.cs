@@ -17,7 +17,7 @@ public class EffectsTests
 
 	static Vector3 V(GameObject g) { return g.GetComponent<Rigidbody>().velocity; }
 
-	[Fact] // job 25: pieces pushed at start or after their delay, fading, removed on time
+	[Fact] // Pieces pushed at start or after their delay, fading, removed on time
 	public void EffectsPushFadeAndEnd()
 	{
 		Host.Reset();
@@ -58,7 +58,7 @@ public class EffectsTests
 		Assert.True(!d && lt);
 	}
 
-	[Fact] // job 26: the fly camera passes the waypoints in a loop; GUIEvents sets the far clip
+	[Fact] // The fly camera passes the waypoints in a loop; GUIEvents sets the far clip
 	public void FlyCamLoopsWaypoints()
 	{
 		Host.Reset();
@@ -80,7 +80,7 @@ public class EffectsTests
 		Assert.Equal(750f, cam.farClipPlane);
 	}
 
-	[Fact] // job 27: headlight on 3 s after the player is seen behind, off 10 s after, once while the player stays; red marker off once deadact
+	[Fact] // Headlight on 3 s after the player is seen behind, off 10 s after, once while the player stays; red marker off once deadact
 	public void HeadlightFollowsPlayer()
 	{
 		Host.Reset();
@@ -99,7 +99,7 @@ public class EffectsTests
 		Assert.False(red.activeSelf);
 	}
 
-	[Fact] // job 27: patrol walks to each point, waits there, loops back to the first
+	[Fact] // Patrol walks to each point, waits there, loops back to the first
 	public void PatrolLoops()
 	{
 		Host.Reset();
@@ -115,7 +115,7 @@ public class EffectsTests
 		Assert.True(g.transform.position.z > 9);
 	}
 
-	[Fact] // job 27: logger text, menu time reset, terrain on, sinking per frame, pad colour, particle hit print
+	[Fact] // Logger text, menu time reset, terrain on, sinking per frame, pad colour, particle hit print
 	public void SmallBehaviours()
 	{
 		Host.Reset();

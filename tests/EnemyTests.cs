@@ -26,7 +26,7 @@ public class EnemyTests
 		return Host.Add<EnemyAIGate>(e, g => g.t = e.transform);
 	}
 
-	// Job 14: patrols, wakes on sight, chases, claims cover when the player comes in range, fires, dies, respawns.
+	// Patrols, wakes on sight, chases, claims cover when the player comes in range, fires, dies, respawns.
 	[Fact]
 	public void EnemyAI()
 	{
@@ -64,7 +64,7 @@ public class EnemyTests
 		Assert.True(am.GetBool("run"));
 	}
 
-	// Job 15: first shot after shootingDelay, 30 shots, a 2.2 s reload, the player dies and the game is over.
+	// First shot after shootingDelay, 30 shots, a 2.2 s reload, the player dies and the game is over.
 	[Fact]
 	public void EnemyFire()
 	{
@@ -90,7 +90,7 @@ public class EnemyTests
 		Assert.True(pl.dead && over.activeSelf);
 	}
 
-	// Job 16: only the asked bool is set, a lock keeps them; clip speeds drawn within the range.
+	// Only the asked bool is set, a lock keeps them; clip speeds drawn within the range.
 	[Fact]
 	public void Animation()
 	{
@@ -128,7 +128,7 @@ public class EnemyTests
 		Assert.True(ba.GetBool("idle") && !ba.GetBool("reload"));
 	}
 
-	// Job 28: the toggle flips the stored silencer status; with barrel bullets it keeps neighbours asleep.
+	// The toggle flips the stored silencer status; with barrel bullets it keeps neighbours asleep.
 	[Fact]
 	public void Silencer()
 	{

@@ -14,7 +14,7 @@ public class InputTests
 		return Host.Add<InputControl>(p, c => { c.touchRect = new Rect[] { new Rect(0.3f, 0f, 0.4f, 0.5f) }; c.joystcikBaseChild = b; });
 	}
 
-	// Job 12: touches, stick, look drag, lock, gamepad, weapon camera and stairs set InputControl and turn the view.
+	// Touches, stick, look drag, lock, gamepad, weapon camera and stairs set InputControl and turn the view.
 	[Fact]
 	public void PlayerInput()
 	{

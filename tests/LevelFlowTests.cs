@@ -36,7 +36,7 @@ public class LevelFlowTests
 
 	static FPSPlayer Player() { return InputControl.instance.GetComponent<FPSPlayer>(); }
 
-	// Job 9: pause, resume, map, restart from pause, menu reopening on the map.
+	// Pause, resume, map, restart from pause, menu reopening on the map.
 	[Fact]
 	public void PauseResumeRestartMenu()
 	{
@@ -93,7 +93,7 @@ public class LevelFlowTests
 		Assert.True(LevelControl.instance.pausePanel.activeSelf);
 	}
 
-	// Job 10: the video dialog, revive with countdown then play; declining ends the run.
+	// The video dialog, revive with countdown then play; declining ends the run.
 	[Fact]
 	public void ReviveByVideo()
 	{
@@ -144,7 +144,7 @@ public class LevelFlowTests
 		Assert.False(lc.gameOverPanel.activeSelf || lc.delayStatusText.gameObject.activeSelf);
 	}
 
-	// Job 11: Space in level1 while the skip button shows ends the sniper show.
+	// Space in level1 while the skip button shows ends the sniper show.
 	[Fact]
 	public void SkipIntro()
 	{

@@ -15,7 +15,7 @@ public class LevelSceneTests
 
 	static int Scene() { return SceneManager.GetActiveScene().buildIndex; }
 
-	// Job 19: health bar bands, typed texts, Escape pause with one ad, resume, restart, doors, next level by name, continue, home.
+	// Health bar bands, typed texts, Escape pause with one ad, resume, restart, doors, next level by name, continue, home.
 	[Fact]
 	public void LevelHud()
 	{
@@ -109,7 +109,7 @@ public class LevelSceneTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// Job 22: HQ instructions sent upwards, controls locked, skip and sniper camera on, its animation at 17 s unless the show ended.
+	// HQ instructions sent upwards, controls locked, skip and sniper camera on, its animation at 17 s unless the show ended.
 	[Fact]
 	public void HqInstructions()
 	{
@@ -146,7 +146,7 @@ public class LevelSceneTests
 		Assert.Equal("35357True", r.got);
 	}
 
-	// Job 23: 5 s, 15 s, 7 s stages, then fade and scene 4; skip loads scene 4 at once.
+	// 5 s, 15 s, 7 s stages, then fade and scene 4; skip loads scene 4 at once.
 	[Fact]
 	public void Cutscene()
 	{
@@ -187,7 +187,7 @@ public class LevelSceneTests
 		Assert.Equal(4, Scene());
 	}
 
-	// Job 24: splash asks the interstitial at 5 s and loads the menu at 7 s; the start loader only loads.
+	// Splash asks the interstitial at 5 s and loads the menu at 7 s; the start loader only loads.
 	[Fact]
 	public void SplashToMenu()
 	{

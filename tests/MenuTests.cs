@@ -72,7 +72,7 @@ public class MenuTests
 	static void Key(KeyCode k) { Input.SetKey(k, true); Host.Run(0.02f); Input.SetKey(k, false); Host.Run(0.02f); }
 	internal static void Stick(string a, float v) { Input.SetAxis(a, v); Host.Run(0.02f); Input.SetAxis(a, 0); Host.Run(0.02f); }
 
-	/// <summary>Job 1: start, settings and back buttons; back and Escape/joystick 11 from the panels; quit panel pauses music.</summary>
+	/// <summary>Start, settings and back buttons; back and Escape/joystick 11 from the panels; quit panel pauses music.</summary>
 	[Fact]
 	public void Panels()
 	{
@@ -93,7 +93,7 @@ public class MenuTests
 		Assert.True(quit.activeSelf && !live.activeSelf && !ps.backgroundMusic.isPlaying);
 	}
 
-	/// <summary>Job 2: sound and music toggles, their prefs, the click obeying SFX, and a reloaded menu reading the prefs.</summary>
+	/// <summary>Sound and music toggles, their prefs, the click obeying SFX, and a reloaded menu reading the prefs.</summary>
 	[Fact]
 	public void Audio()
 	{
@@ -118,7 +118,7 @@ public class MenuTests
 		Assert.Equal(2, PlayerPrefs.GetInt("SFX") + PlayerPrefs.GetInt("BackgroundSound"));
 	}
 
-	/// <summary>Job 3: "MenuWindow" = "Level" opens the map; play loads the preselected level 1 and the slider follows the load.</summary>
+	/// <summary>"MenuWindow" = "Level" opens the map; play loads the preselected level 1 and the slider follows the load.</summary>
 	[Fact]
 	public void LevelLoad()
 	{
@@ -136,7 +136,7 @@ public class MenuTests
 		Assert.Equal("level1", Application.loadedLevelName);
 	}
 
-	/// <summary>Job 4: the pad highlight in the menu runs settings, whose music toggle follows the store, and restarts on the menu and quit dialog; in a level's pause it wraps to Menu, which loads the menu.</summary>
+	/// <summary>The pad highlight in the menu runs settings, whose music toggle follows the store, and restarts on the menu and quit dialog; in a level's pause it wraps to Menu, which loads the menu.</summary>
 	[Fact]
 	public void PadNav()
 	{
@@ -189,7 +189,7 @@ public class MenuTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	/// <summary>Job 7: no returns to the live menu with music; yes quits with the system screen timeout.</summary>
+	/// <summary>Quit dialog: no returns to the live menu with music; yes quits with the system screen timeout.</summary>
 	[Fact]
 	public void Quit()
 	{
@@ -206,7 +206,7 @@ public class MenuTests
 		Assert.Equal(SleepTimeout.SystemSetting, Screen.sleepTimeout);
 	}
 
-	/// <summary>Job 8: the three link buttons open their pages.</summary>
+	/// <summary>The three link buttons open their pages.</summary>
 	[Fact]
 	public void Links()
 	{

@@ -12,7 +12,7 @@ public class TriggerTests
 		return t;
 	}
 
-	// Job 13: distance radii 7/5/none, player entry, damage, respawn hiding, red indicator, heli calls.
+	// Distance radii 7/5/none, player entry, damage, respawn hiding, red indicator, heli calls.
 	[Fact]
 	public void WakeUpTriggers()
 	{

@@ -3,7 +3,7 @@ using Xunit;
 
 public class TutorialTests
 {
-	/// <summary>Job 5: pad status texts and colours, the touch choice in "GameControls", the dialogues and mode buttons per mode.</summary>
+	/// <summary>Pad status texts and colours, the touch choice in "GameControls", the dialogues and mode buttons per mode.</summary>
 	[Fact]
 	public void Mode()
 	{
@@ -46,7 +46,7 @@ public class TutorialTests
 		Assert.True(GUIEvents.SwitchGamePadOn && !GUIEvents.AndroidTVOn);
 	}
 
-	/// <summary>Job 6: the touch demo runs its steps to the complete dialog and restores menu and pose; pad (dis)connection interrupts.</summary>
+	/// <summary>The touch demo runs its steps to the complete dialog and restores menu and pose; pad (dis)connection interrupts.</summary>
 	[Fact]
 	public void Demo()
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	// Part B's steps, called by EngineLoop.
+	// The physics step and the parts' frame steps, called by EngineLoop.
 	internal static class EngineHooks
 	{
 		// Pairs of colliders that overlapped at the last fixed step.
