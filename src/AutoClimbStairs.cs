@@ -28,7 +28,7 @@ public class AutoClimbStairs : MonoBehaviour {
 			climbNow = true;
 			InputControl.instance.moveY = 1f;
 			// Saves the current look angle so that OnTriggerExit can restore it.
-			rotationY = sml.rotationY;;
+			rotationY = sml.rotationY;
 			sml.rotationY = 85f;
         }
 

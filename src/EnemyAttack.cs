@@ -122,7 +122,6 @@ public class EnemyAttack : MonoBehaviour
 		bulletsLeft--;
 		
 		RaycastHit hit;
-		Vector3 a = forward.position - Player.position;
 		if (Physics.Raycast (forward.position, forward.forward, out hit, attackRange, mask))
 		{
 	      	Debug.DrawLine( forward.position, hit.point, Color.red);

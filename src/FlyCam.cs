@@ -12,8 +12,8 @@ public class FlyCam : MonoBehaviour {
 		// Reads the static list that WaypointCam.Awake fills. A null list throws here, and an
 		// empty one leaves the camera still.
 		if(WaypointCam.waypoints.Length>0) {
-			var relativePoint = (transform.InverseTransformPoint(new Vector3(WaypointCam.waypoints[currentWaypoint].position.x,WaypointCam.waypoints[currentWaypoint].position.y,WaypointCam.waypoints[currentWaypoint].position.z)));
-			var targetPoint = new Vector3(WaypointCam.waypoints[currentWaypoint].position.x,WaypointCam.waypoints[currentWaypoint].position.y,WaypointCam.waypoints[currentWaypoint].position.z);
+			var relativePoint = transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
+			var targetPoint = WaypointCam.waypoints[currentWaypoint].position;
 			var nextrotation = Quaternion.LookRotation(targetPoint - transform.position);
 			transform.rotation = Quaternion.Slerp(transform.rotation, nextrotation, Time.deltaTime*rotateSpeed);
 			Vector3 fwd = transform.TransformDirection(Vector3.forward);

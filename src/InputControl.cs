@@ -146,8 +146,8 @@ public class InputControl : MonoBehaviour {
 	void GamePadControls(){
 		
 		// Right stick axes are multiplied by 10 to give look values.
-		lookX =(((Input.GetAxis("3rd axis")))*(10));
-		lookY =(((Input.GetAxis("4th axis"))))*(10);
+		lookX = Input.GetAxis("3rd axis") * 10;
+		lookY = Input.GetAxis("4th axis") * 10;
 		
 		moveX = Input.GetAxis("Horizontal");  
 		// The vertical stick axis is inverted for moveY.
@@ -208,7 +208,7 @@ public class InputControl : MonoBehaviour {
 					Debug.Log(names[0]);
 					// Only the first joystick name is checked, and an empty name falls back to
 					// touch input.
-					if(names[0].ToString().Equals(""))
+					if(names[0].Equals(""))
 						UpdateTouch();
 					else{
 						// GamePadControls ORs into fireHold, zoomHold, crouchHold and
@@ -466,8 +466,7 @@ public class InputControl : MonoBehaviour {
 		// The 0.25 and the 4 cancel, so this is input times its own magnitude, keeping the sign,
 		// scaled to a 60 fps frame. For example, input 0.5 with a 1/60 s step gives 0.25, and
 		// input -0.5 gives -0.25.
-		float output =  0.25f * input * (Mathf.Abs(input) * 4) * Time.smoothDeltaTime * 60;
-		return output;
+		return 0.25f * input * (Mathf.Abs(input) * 4) * Time.smoothDeltaTime * 60;
 	}
 	
 	//KEEP THE SCREEN DISPLAYS WITHIN RECTANGLE AREA EVEN WHEN SCREEN SIZE CHANGES//

@@ -165,7 +165,7 @@ public class MenuTutorial : MonoBehaviour
 
             // A disconnected pad can still leave an empty name in slot 0, so the list length alone
             // does not prove a pad is present.
-            if (!joyKeys[0].ToString().Equals(string.Empty))
+            if (!joyKeys[0].Equals(string.Empty))
             {
                 // Each branch waits for the input taught at that step before advancing; indices
                 // follow the child order set up in Start.
@@ -279,7 +279,7 @@ public class MenuTutorial : MonoBehaviour
             string[] joyKeys = Input.GetJoystickNames();
             Debug.Log(joyKeys[0]);
 
-            if (!joyKeys[0].ToString().Equals(string.Empty))
+            if (!joyKeys[0].Equals(string.Empty))
             {
                 axesBoxes.SetActive(true);
             }

@@ -61,7 +61,7 @@ public class PLayerLadderClimber : MonoBehaviour
                 cameraObj.GetComponent<Animation>().Stop("CameraClimbingAnimationDown");
                 upWard = true;
                 downWard = false;
-                player = col.gameObject.transform.gameObject;
+                player = col.gameObject;
                 // Method names are passed as strings, so renaming OffCamer, Levelcomp or compads
                 // silently breaks these calls.
                 if (!IsInvoking("OffCamer"))
@@ -80,7 +80,7 @@ public class PLayerLadderClimber : MonoBehaviour
                     cameraObj.GetComponent<Animation>().Play("CameraClimbingAnimationDown");
                     upWard = false;
                     downWard = true;
-                    player = col.gameObject.transform.gameObject;
+                    player = col.gameObject;
                     // The level is written only when the key already exists. A fresh install with
                     // no key gets nothing stored here.
                     if (PlayerPrefs.HasKey("UnlockedLevel"))

@@ -122,7 +122,7 @@ public class PlayerControlsSwitch : MonoBehaviour
 				Debug.Log (jsNames [0]);
 				// Only the first entry decides `isGamePadStatus`, and only when `statusText` is
 				// assigned.
-				if (!jsNames [0].ToString ().Equals (string.Empty)) {
+				if (!jsNames [0].Equals (string.Empty)) {
 					if (statusText) {
 						statusText.text = "Connected!";
 						isGamePadStatus = true;
@@ -202,7 +202,7 @@ public class PlayerControlsSwitch : MonoBehaviour
 		
 		
 		// A missing key reads as 1, so touch controls are the default.
-		varIsTouchControlsOnly = PlayerPrefs.GetInt (IsTouchControlsString, 1) == 1 ? true : false;
+		varIsTouchControlsOnly = PlayerPrefs.GetInt (IsTouchControlsString, 1) == 1;
 	}
 
 	

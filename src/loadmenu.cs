@@ -24,7 +24,7 @@ public class loadmenu : MonoBehaviour
 
         void dotheload()
             {
-                if (Application.loadedLevelName.ToString().Equals("Splash"))
+                if (Application.loadedLevelName.Equals("Splash"))
                     {
                     Application.LoadLevel(1);
                     // The flag is static, so it outlives this scene. It is set only when leaving

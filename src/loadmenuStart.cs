@@ -24,7 +24,7 @@ public class loadmenuStart : MonoBehaviour
 
     void dotheload()
     {
-        if (Application.loadedLevelName.ToString().Equals("Splash"))
+        if (Application.loadedLevelName.Equals("Splash"))
         {
             Application.LoadLevel(1);
             // Set only when this runs in Splash.
