@@ -18,8 +18,7 @@ public class AnimationController : MonoBehaviour {
 	{
 		// While locked, the current bools stay as they are.
 		if (locked) return;
-		// The loop runs over idle (1) to die (7).
-		for (int i = 1; i <= 7; i++)
+		for (int i = (int)AnimationType.idle; i <= (int)AnimationType.die; i++)
 	     {
 			AnimationType anim_index = (AnimationType)i;
 			anim.SetBool(anim_index.ToString(),index==anim_index);

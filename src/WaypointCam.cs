@@ -3,7 +3,7 @@ using UnityEngine;
 public class WaypointCam : MonoBehaviour {
 
 	public static Transform[] waypoints;
-	public Color WaypointsColor = new Color(1f,0f,0f,1f);
+	public Color WaypointsColor = Color.red;
 	public bool draw = true;
 	// Use this for initialization
 	void Awake () {

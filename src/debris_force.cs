@@ -13,7 +13,7 @@ public class debris_force : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Each frame moves the colour 1/30 of the way to white. For example, red 0.4 becomes 0.42.
-		GetComponent<Renderer>().material.color += (new Color(1f, 1f, 1f, 1f) - GetComponent<Renderer>().material.color)/30f;
+		GetComponent<Renderer>().material.color += (Color.white - GetComponent<Renderer>().material.color)/30f;
 	}
 	void FixedUpdate () {
 		// Adds a downward pull of 0.5 on every physics step.

@@ -23,7 +23,7 @@ public class debris_force_big : MonoBehaviour {
 		// `t` advances only in Update, and FixedUpdate reads it to decide when to burst.
 		if (t>=delay) {
 
-			GetComponent<Renderer>().material.color += (new Color (1f, 1f, 1f, 1f) - GetComponent<Renderer>().material.color) / 30f;
+			GetComponent<Renderer>().material.color += (Color.white - GetComponent<Renderer>().material.color) / 30f;
 
 				}
 			}
