@@ -20,8 +20,8 @@ public class AnimationController : MonoBehaviour {
 		if (locked) return;
 		for (int i = (int)AnimationType.idle; i <= (int)AnimationType.die; i++)
 	     {
-			AnimationType anim_index = (AnimationType)i;
-			anim.SetBool(anim_index.ToString(),index==anim_index);
+			AnimationType state = (AnimationType)i;
+			anim.SetBool(state.ToString(),index==state);
 	     }
 	}
 

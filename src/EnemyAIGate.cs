@@ -406,7 +406,7 @@ public class EnemyAIGate : MonoBehaviour
   {
     return Vector3.Distance(Player.position, transform.position);
   }
-  float GetDistanceIngnoringHeight()
+  float GetDistanceIgnoringHeight()
   {
     return Vector3.Distance(Player.position, new Vector3(transform.position.x, Player.position.y, transform.position.z));
   }

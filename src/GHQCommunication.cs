@@ -45,16 +45,16 @@ public class GHQCommunication : MonoBehaviour {
         {
             // FindGameObjectWithTag returns null when no object has the tag, so the sniper camera
             // must exist at both call times.
-            GameObject sn = GameObject.FindGameObjectWithTag("SniperCamera");
-            sn.GetComponent<Animator>().SetBool("sniperShow", true);
+            GameObject sniperCamera = GameObject.FindGameObjectWithTag("SniperCamera");
+            sniperCamera.GetComponent<Animator>().SetBool("sniperShow", true);
         }
     }
 
     void BeforeSniperCamera()
     {
         skip.SetActive(true);
-        GameObject sn = GameObject.FindGameObjectWithTag("SniperCamera");
-        sn.GetComponent<Camera>().enabled = true;
+        GameObject sniperCamera = GameObject.FindGameObjectWithTag("SniperCamera");
+        sniperCamera.GetComponent<Camera>().enabled = true;
     }
     public void UnLockControls()
     {

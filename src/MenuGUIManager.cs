@@ -53,13 +53,13 @@ public class MenuGUIManager : MonoBehaviour
         instance = this;
 
         // A stored value of 1 shows the "on" icon; any other value shows the "off" icon.
-        bool mute = (MyAudioSettings.soundEffects == 1);
-        soundOff.SetActive(!mute);
-        soundOn.SetActive(mute);
+        bool isOn = (MyAudioSettings.soundEffects == 1);
+        soundOff.SetActive(!isOn);
+        soundOn.SetActive(isOn);
 
-        mute = (MyAudioSettings.background == 1);
-        musicOff.SetActive(!mute);
-        musicOn.SetActive(mute);
+        isOn = (MyAudioSettings.background == 1);
+        musicOff.SetActive(!isOn);
+        musicOn.SetActive(isOn);
 
         // Cleared on every menu load, so this flag never carries over from a previous visit.
         PlayerPrefs.DeleteKey("DoneWatching");

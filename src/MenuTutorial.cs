@@ -155,7 +155,7 @@ public class MenuTutorial : MonoBehaviour
 
         if (GUIEvents.SwitchGamePadOn && demoStarted && Input.GetJoystickNames().Length > 0)
         {
-            string[] joyKeys = Input.GetJoystickNames();
+            string[] joyNames = Input.GetJoystickNames();
 
             //pressing back
             if (Input.GetKeyDown(KeyCode.Escape) || Input.GetButtonDown("joystick button 11"))
@@ -165,7 +165,7 @@ public class MenuTutorial : MonoBehaviour
 
             // A disconnected pad can still leave an empty name in slot 0, so the list length alone
             // does not prove a pad is present.
-            if (!joyKeys[0].Equals(string.Empty))
+            if (!joyNames[0].Equals(string.Empty))
             {
                 // Each branch waits for the input taught at that step before advancing; indices
                 // follow the child order set up in Start.
@@ -276,10 +276,10 @@ public class MenuTutorial : MonoBehaviour
         this.Joystick.SetActive(true);
         if (Input.GetJoystickNames().Length > 0)
         {
-            string[] joyKeys = Input.GetJoystickNames();
-            Debug.Log(joyKeys[0]);
+            string[] joyNames = Input.GetJoystickNames();
+            Debug.Log(joyNames[0]);
 
-            if (!joyKeys[0].Equals(string.Empty))
+            if (!joyNames[0].Equals(string.Empty))
             {
                 axesBoxes.SetActive(true);
             }

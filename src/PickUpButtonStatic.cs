@@ -13,11 +13,11 @@ public class PickUpButtonStatic : MonoBehaviour {
 	
 		// Casts a sphere of radius 2 up to 2 units along the main camera's view; only the first
 		// hit tagged "PickUp" counts.
-		RaycastHit[] cols = Physics.SphereCastAll(new Ray(Camera.main.transform.position,Camera.main.transform.forward),2,2);
+		RaycastHit[] hits = Physics.SphereCastAll(new Ray(Camera.main.transform.position,Camera.main.transform.forward),2,2);
         int index = -1;
-        for(int i=0;i<cols.Length;i++)
+        for(int i=0;i<hits.Length;i++)
         {
-            if(cols[i].collider.gameObject.tag=="PickUp")
+            if(hits[i].collider.gameObject.tag=="PickUp")
             {
                 index=i;
                 break;
@@ -25,12 +25,12 @@ public class PickUpButtonStatic : MonoBehaviour {
         }
         if(index!=-1){
             // Always true here, since index is set only for a "PickUp" hit.
-            if(cols[index].collider.gameObject.tag=="PickUp")
+            if(hits[index].collider.gameObject.tag=="PickUp")
             {
                 gameObject.BroadcastMessage("enablePickUp",SendMessageOptions.DontRequireReceiver);
                 // Kept until a later "PickUp" hit replaces it, so PickItem can still reach an item
                 // that is no longer in view.
-                pickableObject=cols[index].collider.gameObject;
+                pickableObject=hits[index].collider.gameObject;
             }else{
                 gameObject.BroadcastMessage("disablePickUp",SendMessageOptions.DontRequireReceiver);
             }

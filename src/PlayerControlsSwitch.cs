@@ -33,7 +33,7 @@ public class PlayerControlsSwitch : MonoBehaviour
 
     private bool GoodTextOff=false;
     private bool BadTextOff=false;
-    bool TempStatus=false;
+    bool shownGamePadStatus=false;
 	
 	/// <summary>
 	/// A connected gamepad makes this report false without changing the stored choice. The setter
@@ -71,7 +71,7 @@ public class PlayerControlsSwitch : MonoBehaviour
     {
         // Seeding this from the current state stops the in-game message from firing on the first
         // frame.
-        TempStatus =isGamePadStatus;
+        shownGamePadStatus =isGamePadStatus;
     }
 	
 	
@@ -84,11 +84,11 @@ public class PlayerControlsSwitch : MonoBehaviour
 			
 			// Unity keeps empty names for disconnected pads, so a non-zero length alone does not
 			// mean a pad is connected.
-			int temp = 0;
-			int Jtemp = Input.GetJoystickNames ().Length;
-			for (int i =0; i < Jtemp; i++) {
+			int emptyNames = 0;
+			int joystickCount = Input.GetJoystickNames ().Length;
+			for (int i =0; i < joystickCount; i++) {
 				if (Input.GetJoystickNames () [i].Equals (string.Empty)) {
-					temp++;
+					emptyNames++;
 				}
 			}
 			
@@ -112,7 +112,7 @@ public class PlayerControlsSwitch : MonoBehaviour
 			
 			
 			// True only when at least one name is non-empty.
-			jsConnectionStatus = (Input.GetJoystickNames ().Length > 0 && temp < Jtemp);
+			jsConnectionStatus = (Input.GetJoystickNames ().Length > 0 && emptyNames < joystickCount);
 			 if (jsConnectionStatus != lastJsConnectionStatus) {
 				lastJsConnectionStatus = jsConnectionStatus;
 				
@@ -148,10 +148,10 @@ public class PlayerControlsSwitch : MonoBehaviour
 			// it clears after 4 seconds.
 			if(!Application.loadedLevelName.Equals("menu"))
 			{
-				if(TempStatus!=isGamePadStatus)
+				if(shownGamePadStatus!=isGamePadStatus)
 				{
-                  TempStatus=isGamePadStatus;
-                   if(TempStatus)
+                  shownGamePadStatus=isGamePadStatus;
+                   if(shownGamePadStatus)
 				   {
 						gamepad_statusGameplay.color=Color.green;
 						gamepad_statusGameplay.text="Gamepad : Connected!";
