@@ -129,8 +129,7 @@ public class GUIEvents : MonoBehaviour
     public void Restart()
     {
         PlaySound.Click.PlayButtonSound();
-        // Scene index 2 is the demo, per the comment. Restarting from it stores a flag that asks
-        // for the demo to be skipped next time.
+        // Restarting the demo stores a flag that asks for it to be skipped next time.
         if (Application.loadedLevel == 2)//Demo
         {
             PlayerPrefs.SetString("SkipDemo", "Skip");
